@@ -864,8 +864,7 @@ namespace GestaoMesas
             mbList = mes.mesaMembros;
 
             // This sorts the table's own list, so the saved file also keeps this order. int.Parse
-            // throws when a member's cargo is empty or not a number, and new members start with no
-            // cargo.
+            // throws when a member's cargo is empty or not a number.
             if (mbList != null && mbList.Count > 1)
                 mbList.Sort((m1, m2) =>
                 {
@@ -1848,8 +1847,9 @@ namespace GestaoMesas
         }
 
         /// <summary>
-        /// Adds an empty member with the next negative ID to the selected table, then opens the
-        /// editor. If the user leaves without a name, the cancel button soft-deletes this member.
+        /// Adds an empty member with the next negative ID and the position shown in cb_cargos to the
+        /// selected table, then opens the editor. If the user leaves without a name, the cancel
+        /// button soft-deletes this member.
         /// </summary>
         private void bt_inserir_membros_Click(object sender, EventArgs e)
         {
@@ -1877,6 +1877,7 @@ namespace GestaoMesas
 
                     membro newMembro = new membro();
                     newMembro.id = newMembroID2;
+                    newMembro.cargo = cb_cargos.SelectedValue.ToString();
 
                     mesaMembros.Add(newMembro);
                     mesas.mesaMembros = mesaMembros;
