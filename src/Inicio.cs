@@ -1107,13 +1107,10 @@ namespace GestaoMesas
                     Control bt_menos_0 = CloneControl(bt_menos1, "bt_menos_" + j2, "", bt_menos1.Location.Y + j2 * 25, true);
                     bt_menos_0.Click += new EventHandler(bt_menos_Click);
 
-                    // Only the last row gets a "+" button, so new rows are always added after the
-                    // last one.
-                    if (j2 == mesas.mesaEleitores.Count-1)
-                    {
-                        Control bt_mais_0 = CloneControl(bt_mais1, "bt_mais_" + j2, "", bt_mais1.Location.Y + j2 * 25, true);
-                        bt_mais_0.Click += new EventHandler(bt_mais_Click);
-                    }
+                    // Only the last row shows its "+" button, so new rows are always added after the
+                    // last one. The hidden ones are shown again by "-" on the row below.
+                    Control bt_mais_0 = CloneControl(bt_mais1, "bt_mais_" + j2, "", bt_mais1.Location.Y + j2 * 25, j2 == mesas.mesaEleitores.Count-1);
+                    bt_mais_0.Click += new EventHandler(bt_mais_Click);
                 }
             }
         }

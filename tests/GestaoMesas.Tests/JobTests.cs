@@ -152,17 +152,24 @@ namespace GestaoMesas.Tests
                 Assert.Equal("97_01_11", w.Get<ComboBox>("cb_freg_antiga").SelectedValue);
                 Assert.Equal("301", w.Clone("tb_eleitores_inicio_1").Text);
                 Assert.Equal("600", w.Clone("tb_eleitores_fim_1").Text);
-                Assert.Empty(w.Get<TabPage>("tab_edit_mesa").Controls.Find("bt_mais_0", true));
+                Assert.False(w.Clone("bt_mais_0").Visible);
 
+                // "-" on the last row hides it and shows the "+" of the row above, which shows the
+                // emptied row again; "+" on that row adds a new one.
+                w.Call("bt_menos_Click", w.Clone("bt_menos_1"), System.EventArgs.Empty);
+                Assert.True(w.Clone("bt_mais_0").Visible);
+                w.Call("bt_mais_Click", w.Clone("bt_mais_0"), System.EventArgs.Empty);
+                Assert.Equal("", w.Clone("tb_eleitores_inicio_1").Text);
+                w.Clone("tb_eleitores_inicio_1").Text = "301";
+                w.Clone("tb_eleitores_fim_1").Text = "650";
                 w.Call("bt_mais_Click", w.Clone("bt_mais_1"), System.EventArgs.Empty);
-                w.Clone("tb_eleitores_inicio_2").Text = "601";
-                w.Clone("tb_eleitores_fim_2").Text = "650";
-                w.Call("bt_menos_Click", w.Clone("bt_menos_0"), System.EventArgs.Empty);
-                w.Type("tb_inscritos", "350");
+                w.Clone("tb_eleitores_inicio_2").Text = "651";
+                w.Clone("tb_eleitores_fim_2").Text = "700";
+                w.Type("tb_inscritos", "700");
                 w.Get<ComboBox>("cb_freg_antiga").SelectedValue = "97_01_12";
                 w.Click("bt_gravar_ed_mesa_Click");
 
-                Assert.Equal(new[] { "2", "Velha Sul", "Escola A", "350", "", "De 301 até 600; De 601 até 650; ", "-2" }, w.Rows("lv_mesas")[0]);
+                Assert.Equal(new[] { "2", "Velha Sul", "Escola A", "700", "", "De 1 até 300; De 301 até 650; De 651 até 700; ", "-2" }, w.Rows("lv_mesas")[0]);
             }
         }
 
