@@ -14,7 +14,7 @@ namespace GestaoMesas.Tests
     /// <summary>
     /// The main window as the program starts it, on the district files in data/ copied beside the
     /// executable (under dotnet test, the test host's folder) and removed again afterwards. Each
-    /// message box is answered with Reply and its text kept in Messages.
+    /// message box is answered Yes and its text kept in Messages.
     /// </summary>
     public sealed class Window : IDisposable
     {
@@ -23,7 +23,6 @@ namespace GestaoMesas.Tests
 
         public readonly Inicio Form;
         public readonly List<string> Messages = new List<string>();
-        public DialogResult Reply = DialogResult.Yes;
 
         private readonly List<string> copied = new List<string>();
         private readonly Timer answer = new Timer { Interval = 50 };
@@ -141,7 +140,7 @@ namespace GestaoMesas.Tests
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                box.DialogResult = Reply;
+                box.DialogResult = DialogResult.Yes;
             }
         }
 
