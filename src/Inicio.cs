@@ -223,8 +223,8 @@ namespace GestaoMesas
         }
 
         /// <summary>
-        /// A failed load is reported only in a message box. The path fields are still set to the
-        /// chosen file, so a later save writes there.
+        /// A failed load is reported only in a message box. The path fields keep the file loaded
+        /// before, so a later save does not write the chosen file.
         /// </summary>
         private void btnOpenXml_Click(object sender, EventArgs e)
         {
@@ -238,12 +238,14 @@ namespace GestaoMesas
             {
                 try
                 {
-                    fileName = System.IO.Path.GetFileName(open.FileName);
-                    filepath = System.IO.Path.GetDirectoryName(open.FileName);
-                    path = filepath + "\\" + fileName;
+                    loadXmlOnStart(open.FileName);
 
-                    loadXmlOnStart(path);
-
+                    if (pb_xml_dados.BackColor == Color.LimeGreen)
+                    {
+                        fileName = System.IO.Path.GetFileName(open.FileName);
+                        filepath = System.IO.Path.GetDirectoryName(open.FileName);
+                        path = filepath + "\\" + fileName;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -335,9 +337,16 @@ namespace GestaoMesas
             reader.XmlResolver = null;
 
             // Moves past the first node before Load. The document is then built from the current
-            // position onward.
-            reader.Read();
-            doc.Load(reader);
+            // position onward, and the file is closed once it is read.
+            try
+            {
+                reader.Read();
+                doc.Load(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             XmlNodeList nomes = doc.SelectNodes("/NOMES/NOME");
 
@@ -359,8 +368,6 @@ namespace GestaoMesas
                 
                 nomesPesqList.Add(nome);
             }
-
-            reader.Close();
 
             // The search buttons show only when at least one name was read. The bar next to them
             // turns green or maroon to match.
@@ -394,8 +401,15 @@ namespace GestaoMesas
             XmlTextReader reader = new XmlTextReader(path);
             reader.WhitespaceHandling = WhitespaceHandling.None;
             reader.XmlResolver = null;
-            reader.Read();
-            xmldoc.Load(reader);
+            try
+            {
+                reader.Read();
+                xmldoc.Load(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             XmlNodeList yourDistritos;
 
@@ -438,14 +452,22 @@ namespace GestaoMesas
             XmlTextReader reader = new XmlTextReader(path);
             reader.WhitespaceHandling = WhitespaceHandling.None;
             reader.XmlResolver = null;
-            reader.Read();
-            xmldoc.Load(reader);
+            try
+            {
+                reader.Read();
+                xmldoc.Load(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             XmlNodeList yourCargos;
 
             yourCargos = xmldoc.SelectNodes("/DADOS/CARGOS/CARGODESC");
 
-            cargosList.Clear();
+            cargos cargosOld = cargosList;
+            cargosList = new cargos();
 
             
 
@@ -469,7 +491,8 @@ namespace GestaoMesas
 
             yourFreg09 = xmldoc.SelectNodes("/DADOS/FREGUESIAS/FREG9");
 
-            fregsNovasList.Clear();
+            fregs_novas fregsNovasOld = fregsNovasList;
+            fregsNovasList = new fregs_novas();
 
             // FREG9 nodes with the same CC9 and FF9 are merged into one entry, and their old
             // parishes are appended to it. A new parish may therefore be split across several
@@ -708,10 +731,9 @@ namespace GestaoMesas
                 }
                 dist.concelhos = ccList;
             }
-            reader.Close();
 
             // The data counts as valid only when it has positions and a district tree. Otherwise
-            // the old distritoXml is kept and the user is warned.
+            // the old distritoXml, positions and new parishes are kept and the user is warned.
             if (cargosList.Count > 0 && dist.concelhos != null)
             {
                 pb_xml_dados.BackColor = Color.LimeGreen;
@@ -725,6 +747,10 @@ namespace GestaoMesas
             }
             else
             {
+                cargosList = cargosOld;
+                fregsNovasList = fregsNovasOld;
+                cmbCarregaCargos();
+
                 pb_xml_dados.BackColor = Color.Maroon;
                 MessageBox.Show("Problemas no XML. Verifique se é o ficheiro correto.");
             }

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using GestaoMesas.classes;
 using Xunit;
@@ -33,6 +35,33 @@ namespace GestaoMesas.Tests
             {
                 freg_nova norte = w.Get<fregs_novas>("fregsNovasList").Single();
                 Assert.Equal(new[] { "Velha Norte", "Velha Sul" }, norte.fregs_antigas.Select(f => f.Nome0));
+            }
+        }
+
+        [Fact]
+        public void FailedLoads_KeepTheDataAndCloseTheirFiles()
+        {
+            using (Window w = new Window())
+            {
+                File.Open(Path.Combine(Window.ExeDir, "dd0.xml"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+
+                // A names file is no data file: the loaded positions and old parishes are saved again.
+                w.Call("loadXmlOnStart", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nomes_cne.xml"));
+                Assert.Contains("Problemas no XML. Verifique se é o ficheiro correto.", w.Messages);
+                w.Click("btnSaveXml_Click");
+                Assert.Equal(new[] { 3, 2 }, new[] { "CARGODESC", "FREG0" }.Select(n => Window.Saved("dd97.xml").Descendants(n).Count()));
+
+                foreach (var (load, file, attribute) in new[] { ("loadXmlOnStart", "dd97.xml", "NOTAS"), ("loadXmlNomes", "nomes_cne.xml", "NIB") })
+                {
+                    string broken = Path.Combine(Path.GetTempPath(), "broken_" + file);
+                    XDocument data = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file));
+                    data.Descendants().Attributes(attribute).First().Remove();
+                    data.Save(broken);
+
+                    Assert.Throws<NullReferenceException>(() => w.Call(load, broken));
+                    File.Open(broken, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+                    File.Delete(broken);
+                }
             }
         }
 
