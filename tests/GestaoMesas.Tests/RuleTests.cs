@@ -46,7 +46,7 @@ namespace GestaoMesas.Tests
                 File.Open(Path.Combine(Window.ExeDir, "dd0.xml"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
 
                 // A names file is no data file: the loaded positions and old parishes are saved again.
-                w.Call("loadXmlOnStart", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "nomes_cne.xml"));
+                w.Call("loadXmlOnStart", Path.Combine(Window.TestDir, "data", "nomes_cne.xml"));
                 Assert.Contains("Problemas no XML. Verifique se é o ficheiro correto.", w.Messages);
                 w.Click("btnSaveXml_Click");
                 Assert.Equal(new[] { 3, 2 }, new[] { "CARGODESC", "FREG0" }.Select(n => Window.Saved("dd97.xml").Descendants(n).Count()));
@@ -54,7 +54,7 @@ namespace GestaoMesas.Tests
                 foreach (var (load, file, attribute) in new[] { ("loadXmlOnStart", "dd97.xml", "NOTAS"), ("loadXmlNomes", "nomes_cne.xml", "NIB") })
                 {
                     string broken = Path.Combine(Path.GetTempPath(), "broken_" + file);
-                    XDocument data = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", file));
+                    XDocument data = XDocument.Load(Path.Combine(Window.TestDir, "data", file));
                     data.Descendants().Attributes(attribute).First().Remove();
                     data.Save(broken);
 

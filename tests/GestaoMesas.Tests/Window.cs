@@ -19,7 +19,7 @@ namespace GestaoMesas.Tests
     public sealed class Window : IDisposable
     {
         public static readonly string ExeDir = Path.GetDirectoryName(Application.ExecutablePath);
-        private static readonly string TestDir = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string TestDir = AppDomain.CurrentDomain.BaseDirectory;
 
         public readonly Inicio Form;
         public readonly List<string> Messages = new List<string>();
