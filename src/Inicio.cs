@@ -242,8 +242,8 @@ namespace GestaoMesas
 
                     if (pb_xml_dados.BackColor == Color.LimeGreen)
                     {
-                        fileName = System.IO.Path.GetFileName(open.FileName);
-                        filepath = System.IO.Path.GetDirectoryName(open.FileName);
+                        fileName = Path.GetFileName(open.FileName);
+                        filepath = Path.GetDirectoryName(open.FileName);
                         path = filepath + "\\" + fileName;
                     }
                 }
@@ -266,8 +266,8 @@ namespace GestaoMesas
             {
                 try
                 {
-                    fileNameNm = System.IO.Path.GetFileName(open.FileName);
-                    filepathNm = System.IO.Path.GetDirectoryName(open.FileName);
+                    fileNameNm = Path.GetFileName(open.FileName);
+                    filepathNm = Path.GetDirectoryName(open.FileName);
                     pathNm = filepathNm + "\\" + fileNameNm;
 
                     loadXmlNomes(pathNm);
@@ -357,14 +357,14 @@ namespace GestaoMesas
                 XmlAttributeCollection nodeAtributes = node.Attributes;
 
                 membro nome = new membro();
-                nome.nome = nodeAtributes["NOME"].Value.ToString();
-                nome.eleitorN = nodeAtributes["ELEITORN"].Value.ToString();
-                nome.cpostal = nodeAtributes["CPOSTAL"].Value.ToString();
-                nome.morada = nodeAtributes["MORADA"].Value.ToString();
-                nome.localidade = nodeAtributes["LOCALIDADE"].Value.ToString();
-                nome.telefone = nodeAtributes["TELEFONE"].Value.ToString();
-                nome.contribuinteN = nodeAtributes["NC"].Value.ToString();
-                nome.nib = nodeAtributes["NIB"].Value.ToString();
+                nome.nome = nodeAtributes["NOME"].Value;
+                nome.eleitorN = nodeAtributes["ELEITORN"].Value;
+                nome.cpostal = nodeAtributes["CPOSTAL"].Value;
+                nome.morada = nodeAtributes["MORADA"].Value;
+                nome.localidade = nodeAtributes["LOCALIDADE"].Value;
+                nome.telefone = nodeAtributes["TELEFONE"].Value;
+                nome.contribuinteN = nodeAtributes["NC"].Value;
+                nome.nib = nodeAtributes["NIB"].Value;
                 
                 nomesPesqList.Add(nome);
             }
@@ -420,8 +420,8 @@ namespace GestaoMesas
             foreach (XmlNode node in yourDistritos)
             {
                 distrito_cb dd = new distrito_cb();
-                dd.distritoId = node.Attributes["ID"].Value.ToString();
-                dd.distritoNome = node.Attributes["NOME"].Value.ToString();
+                dd.distritoId = node.Attributes["ID"].Value;
+                dd.distritoNome = node.Attributes["NOME"].Value;
 
                 distList.Add(dd);
             }
@@ -476,8 +476,8 @@ namespace GestaoMesas
                 XmlAttributeCollection nodeAtributes = node.Attributes;
                 
                 cargo c = new cargo();
-                c.id = nodeAtributes["ID"].Value.ToString();
-                c.nome = nodeAtributes["NOME"].Value.ToString();
+                c.id = nodeAtributes["ID"].Value;
+                c.nome = nodeAtributes["NOME"].Value;
 
                 cargosList.Add(c);
             }
@@ -504,7 +504,7 @@ namespace GestaoMesas
                 freg_nova fregNova = new freg_nova();
                 fregs_antigas fregNovaList = new fregs_antigas();
 
-                freg_nova fregNova_Find = fregsNovasList.Find(o => o.CC9 == fregNovaAtribute["CC9"].Value.ToString() && o.FF9 == fregNovaAtribute["FF9"].Value.ToString());
+                freg_nova fregNova_Find = fregsNovasList.Find(o => o.CC9 == fregNovaAtribute["CC9"].Value && o.FF9 == fregNovaAtribute["FF9"].Value);
                 if(fregNova_Find != null)
                 {
                     fregNova = fregNova_Find;
@@ -512,12 +512,12 @@ namespace GestaoMesas
                 }
                 else
                 {
-                    fregNova.Id9 = fregNovaAtribute["ID"].Value.ToString();
-                    fregNova.Nome9 = fregNovaAtribute["NOME9"].Value.ToString();
+                    fregNova.Id9 = fregNovaAtribute["ID"].Value;
+                    fregNova.Nome9 = fregNovaAtribute["NOME9"].Value;
 
-                    fregNova.DD9 = fregNovaAtribute["DD"].Value.ToString();
-                    fregNova.CC9 = fregNovaAtribute["CC9"].Value.ToString();
-                    fregNova.FF9 = fregNovaAtribute["FF9"].Value.ToString();
+                    fregNova.DD9 = fregNovaAtribute["DD"].Value;
+                    fregNova.CC9 = fregNovaAtribute["CC9"].Value;
+                    fregNova.FF9 = fregNovaAtribute["FF9"].Value;
                 }
 
                     // Every child is read as FREG0 without a name check. Text or comment children
@@ -528,12 +528,12 @@ namespace GestaoMesas
 
                         freg_antiga fregAntiga = new freg_antiga();
 
-                        fregAntiga.Id0 = fregAntigaAtribute["ID"].Value.ToString();
-                        fregAntiga.Nome0 = fregAntigaAtribute["NOME0"].Value.ToString();
+                        fregAntiga.Id0 = fregAntigaAtribute["ID"].Value;
+                        fregAntiga.Nome0 = fregAntigaAtribute["NOME0"].Value;
 
-                        fregAntiga.DD0 = fregAntigaAtribute["DD"].Value.ToString();
-                        fregAntiga.CC0 = fregAntigaAtribute["CC0"].Value.ToString();
-                        fregAntiga.FF0 = fregAntigaAtribute["FF0"].Value.ToString();
+                        fregAntiga.DD0 = fregAntigaAtribute["DD"].Value;
+                        fregAntiga.CC0 = fregAntigaAtribute["CC0"].Value;
+                        fregAntiga.FF0 = fregAntigaAtribute["FF0"].Value;
                         // Key used by cb_freg_antiga and split again in savemesa. Example: DD
                         // "01", CC0 "02" and FF0 "05" give "01_02_05".
                         fregAntiga.DDCCFF0 = fregAntiga.DD0 + "_" + fregAntiga.CC0 + "_" + fregAntiga.FF0;
@@ -578,8 +578,8 @@ namespace GestaoMesas
                 concelhos ccList = new concelhos();
                 XmlAttributeCollection ccAtributes = node.Attributes;
 
-                dist.distritoId = ccAtributes["ID"].Value.ToString();
-                dist.distritoNome = ccAtributes["NOME"].Value.ToString();
+                dist.distritoId = ccAtributes["ID"].Value;
+                dist.distritoNome = ccAtributes["NOME"].Value;
 
                 foreach (XmlNode node1 in node.ChildNodes)
                 {
@@ -592,7 +592,7 @@ namespace GestaoMesas
 
                         // CC nodes with a repeated ID are merged, so their parishes are appended
                         // to the first municipality with that ID.
-                        concelho conc_Find = ccList.Find(o => o.concelhoId == concelhoAtributes["ID"].Value.ToString());
+                        concelho conc_Find = ccList.Find(o => o.concelhoId == concelhoAtributes["ID"].Value);
                         if(conc_Find != null)
                         {
                             conc = conc_Find;
@@ -600,8 +600,8 @@ namespace GestaoMesas
                         }
                         else
                         {
-                            conc.concelhoId = concelhoAtributes["ID"].Value.ToString();
-                            conc.concelhoNome = concelhoAtributes["NOME"].Value.ToString();
+                            conc.concelhoId = concelhoAtributes["ID"].Value;
+                            conc.concelhoNome = concelhoAtributes["NOME"].Value;
                         }
                         
                         foreach (XmlNode node2 in concelhoNode.ChildNodes)
@@ -613,8 +613,8 @@ namespace GestaoMesas
                                 mesas mesasList = new mesas();
                                 XmlAttributeCollection freguesiaAtributes = freguesiaNode.Attributes;
 
-                                ff.freguesiaId = freguesiaAtributes["ID"].Value.ToString();
-                                ff.freguesiaNome = freguesiaAtributes["NOME"].Value.ToString();
+                                ff.freguesiaId = freguesiaAtributes["ID"].Value;
+                                ff.freguesiaNome = freguesiaAtributes["NOME"].Value;
 
                                 foreach (XmlNode node3 in freguesiaNode.ChildNodes)
                                 {
@@ -626,23 +626,23 @@ namespace GestaoMesas
                                         membros membrosList = new membros();
                                         XmlAttributeCollection mesaAtributes = mesaNode.Attributes;
 
-                                        m.mesaId = mesaAtributes["ID"].Value.ToString();
-                                        m.mesaNome = mesaAtributes["NOME"].Value.ToString();
-                                        m.mesaDesc = mesaAtributes["DESC"].Value.ToString();
-                                        m.mesaLocalizacao = mesaAtributes["LOCALIZACAO"].Value.ToString();
-                                        m.mesaInscritos = mesaAtributes["INSCRITOS"].Value.ToString();
-                                        m.mesaNotas = mesaAtributes["NOTAS"].Value.ToString();
+                                        m.mesaId = mesaAtributes["ID"].Value;
+                                        m.mesaNome = mesaAtributes["NOME"].Value;
+                                        m.mesaDesc = mesaAtributes["DESC"].Value;
+                                        m.mesaLocalizacao = mesaAtributes["LOCALIZACAO"].Value;
+                                        m.mesaInscritos = mesaAtributes["INSCRITOS"].Value;
+                                        m.mesaNotas = mesaAtributes["NOTAS"].Value;
 
                                         // Boolean.Parse takes only "True"/"False" in any case,
                                         // which is what bool.ToString writes on save.
-                                        bool changed = Boolean.Parse(mesaAtributes["ALTERADO"].Value.ToString());
-                                        bool deleted = Boolean.Parse(mesaAtributes["APAGADO"].Value.ToString());
+                                        bool changed = Boolean.Parse(mesaAtributes["ALTERADO"].Value);
+                                        bool deleted = Boolean.Parse(mesaAtributes["APAGADO"].Value);
 
                                         m.alterado = changed;
                                         m.apagado = deleted;
 
-                                        m.mesaCC0 = mesaAtributes["CC0"].Value.ToString();
-                                        m.mesaFF0 = mesaAtributes["FF0"].Value.ToString();
+                                        m.mesaCC0 = mesaAtributes["CC0"].Value;
+                                        m.mesaFF0 = mesaAtributes["FF0"].Value;
 
                                         // Tracks the lowest numeric table ID for newMesaID. IDs
                                         // that are not numbers are skipped.
@@ -663,11 +663,11 @@ namespace GestaoMesas
                                                 eleitor eleitoreS = new eleitor();
                                                 XmlAttributeCollection eleitoreAtributes = eleitoresNode.Attributes;
 
-                                                eleitoreS.id = eleitoreAtributes["ID"].Value.ToString(); ;
-                                                eleitoreS.inicio = eleitoreAtributes["INICIO"].Value.ToString();;
-                                                eleitoreS.fim = eleitoreAtributes["FIM"].Value.ToString();
+                                                eleitoreS.id = eleitoreAtributes["ID"].Value;
+                                                eleitoreS.inicio = eleitoreAtributes["INICIO"].Value;
+                                                eleitoreS.fim = eleitoreAtributes["FIM"].Value;
 
-                                                changed = Boolean.Parse(eleitoreAtributes["ALTERADO"].Value.ToString());
+                                                changed = Boolean.Parse(eleitoreAtributes["ALTERADO"].Value);
 
                                                 eleitoreS.alterado = changed;
 
@@ -679,19 +679,19 @@ namespace GestaoMesas
                                                 membro membroOfMesa = new membro();
                                                 XmlAttributeCollection membroAtributes = membrosNode.Attributes;
 
-                                                membroOfMesa.id = membroAtributes["ID"].Value.ToString();
-                                                membroOfMesa.cargo = membroAtributes["CARGO"].Value.ToString();
-                                                membroOfMesa.nome = membroAtributes["NOME"].Value.ToString();
+                                                membroOfMesa.id = membroAtributes["ID"].Value;
+                                                membroOfMesa.cargo = membroAtributes["CARGO"].Value;
+                                                membroOfMesa.nome = membroAtributes["NOME"].Value;
 
-                                                membroOfMesa.eleitorN = membroAtributes["ELEITORN"].Value.ToString();
-                                                membroOfMesa.cpostal = membroAtributes["CPOSTAL"].Value.ToString();
-                                                membroOfMesa.morada = membroAtributes["MORADA"].Value.ToString();
-                                                membroOfMesa.localidade = membroAtributes["LOCALIDADE"].Value.ToString();
-                                                membroOfMesa.telefone = membroAtributes["TELEFONE"].Value.ToString();
-                                                membroOfMesa.contribuinteN = membroAtributes["NC"].Value.ToString();
-                                                membroOfMesa.nib = membroAtributes["NIB"].Value.ToString();
+                                                membroOfMesa.eleitorN = membroAtributes["ELEITORN"].Value;
+                                                membroOfMesa.cpostal = membroAtributes["CPOSTAL"].Value;
+                                                membroOfMesa.morada = membroAtributes["MORADA"].Value;
+                                                membroOfMesa.localidade = membroAtributes["LOCALIDADE"].Value;
+                                                membroOfMesa.telefone = membroAtributes["TELEFONE"].Value;
+                                                membroOfMesa.contribuinteN = membroAtributes["NC"].Value;
+                                                membroOfMesa.nib = membroAtributes["NIB"].Value;
 
-                                                changed = Boolean.Parse(membroAtributes["ALTERADO"].Value.ToString());
+                                                changed = Boolean.Parse(membroAtributes["ALTERADO"].Value);
                                                 // Members are never loaded as deleted, because
                                                 // deleted members are left out on save.
                                                 deleted = false;
@@ -764,7 +764,7 @@ namespace GestaoMesas
         {
             foreach (concelho conc in DD.concelhos)
             {
-                cmbConcelho.Items.Add(conc.concelhoNome.ToString());
+                cmbConcelho.Items.Add(conc.concelhoNome);
             }
 
             lv_mesas.Items.Clear();
@@ -802,7 +802,7 @@ namespace GestaoMesas
 
                     for (int j = 0; j < freg.Count; j++)
                     {
-                        cmbFreguesia.Items.Add(freg[j].freguesiaNome.ToString());
+                        cmbFreguesia.Items.Add(freg[j].freguesiaNome);
                     }
                 }
             }
@@ -2217,7 +2217,7 @@ namespace GestaoMesas
 
                     if (totalMembros > 0)
                     {
-                        List<cargo> listaCrg = cargosList.ToList<cargo>();
+                        List<cargo> listaCrg = cargosList.ToList();
                         bool listaCrgExisteNoDoc = false;
 
                         List<mesa> listaMesa = new List<mesa>();
@@ -2283,7 +2283,7 @@ namespace GestaoMesas
 
                                                     // Reset for each table, so it ends up holding that
                                                     // table's positions no member fills.
-                                                    listaCrg = cargosList.ToList<cargo>();
+                                                    listaCrg = cargosList.ToList();
 
                                                     // Starts a new group: the previous table goes in
                                                     // before the placeholder, then the group's heading
