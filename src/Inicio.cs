@@ -411,9 +411,7 @@ namespace GestaoMesas
                 reader.Close();
             }
 
-            XmlNodeList yourDistritos;
-
-            yourDistritos = xmldoc.SelectNodes("/DADOS/DD");
+            XmlNodeList yourDistritos = xmldoc.SelectNodes("/DADOS/DD");
 
             distList.Clear();
             
@@ -462,9 +460,7 @@ namespace GestaoMesas
                 reader.Close();
             }
 
-            XmlNodeList yourCargos;
-
-            yourCargos = xmldoc.SelectNodes("/DADOS/CARGOS/CARGODESC");
+            XmlNodeList yourCargos = xmldoc.SelectNodes("/DADOS/CARGOS/CARGODESC");
 
             cargos cargosOld = cargosList;
             cargosList = new cargos();
@@ -487,9 +483,7 @@ namespace GestaoMesas
                 cmbCarregaCargos();
             }
 
-            XmlNodeList yourFreg09;
-
-            yourFreg09 = xmldoc.SelectNodes("/DADOS/FREGUESIAS/FREG9");
+            XmlNodeList yourFreg09 = xmldoc.SelectNodes("/DADOS/FREGUESIAS/FREG9");
 
             fregs_novas fregsNovasOld = fregsNovasList;
             fregsNovasList = new fregs_novas();
@@ -550,9 +544,7 @@ namespace GestaoMesas
                 }
             }
 
-            XmlNodeList yourEleicao;
-
-            yourEleicao = xmldoc.SelectNodes("/DADOS/ELEICAO");
+            XmlNodeList yourEleicao = xmldoc.SelectNodes("/DADOS/ELEICAO");
             foreach (XmlNode node in yourEleicao)
             {
                 XmlAttributeCollection nodeAtributes = node.Attributes;
@@ -566,9 +558,7 @@ namespace GestaoMesas
                 lb_esconde_tabs.Text = eleicao_.nome;
             }
 
-            XmlNodeList yourCC;
-
-            yourCC = xmldoc.SelectNodes("/DADOS/DD");
+            XmlNodeList yourCC = xmldoc.SelectNodes("/DADOS/DD");
 
             // One distrito object is reused for every DD node. With several DD nodes, the id and
             // name of the last one win, and only its municipalities are kept.
@@ -581,11 +571,10 @@ namespace GestaoMesas
                 dist.distritoId = ccAtributes["ID"].Value;
                 dist.distritoNome = ccAtributes["NOME"].Value;
 
-                foreach (XmlNode node1 in node.ChildNodes)
+                foreach (XmlNode concelhoNode in node.ChildNodes)
                 {
-                    if (node1.Name == "CC")
+                    if (concelhoNode.Name == "CC")
                     {
-                        XmlNode concelhoNode = node1;
                         concelho conc = new concelho();
                         freguesias ffList = new freguesias();
                         XmlAttributeCollection concelhoAtributes = concelhoNode.Attributes;
@@ -604,11 +593,10 @@ namespace GestaoMesas
                             conc.concelhoNome = concelhoAtributes["NOME"].Value;
                         }
                         
-                        foreach (XmlNode node2 in concelhoNode.ChildNodes)
+                        foreach (XmlNode freguesiaNode in concelhoNode.ChildNodes)
                         {
-                            if (node2.Name == "FF")
+                            if (freguesiaNode.Name == "FF")
                             {
-                                XmlNode freguesiaNode = node2;
                                 freguesia ff = new freguesia();
                                 mesas mesasList = new mesas();
                                 XmlAttributeCollection freguesiaAtributes = freguesiaNode.Attributes;
@@ -616,11 +604,10 @@ namespace GestaoMesas
                                 ff.freguesiaId = freguesiaAtributes["ID"].Value;
                                 ff.freguesiaNome = freguesiaAtributes["NOME"].Value;
 
-                                foreach (XmlNode node3 in freguesiaNode.ChildNodes)
+                                foreach (XmlNode mesaNode in freguesiaNode.ChildNodes)
                                 {
-                                    if (node3.Name == "MESA")
+                                    if (mesaNode.Name == "MESA")
                                     {
-                                        XmlNode mesaNode = node3;
                                         mesa m = new mesa();
                                         eleitores eleitoresList = new eleitores();
                                         membros membrosList = new membros();
@@ -635,11 +622,8 @@ namespace GestaoMesas
 
                                         // Boolean.Parse takes only "True"/"False" in any case,
                                         // which is what bool.ToString writes on save.
-                                        bool changed = Boolean.Parse(mesaAtributes["ALTERADO"].Value);
-                                        bool deleted = Boolean.Parse(mesaAtributes["APAGADO"].Value);
-
-                                        m.alterado = changed;
-                                        m.apagado = deleted;
+                                        m.alterado = Boolean.Parse(mesaAtributes["ALTERADO"].Value);
+                                        m.apagado = Boolean.Parse(mesaAtributes["APAGADO"].Value);
 
                                         m.mesaCC0 = mesaAtributes["CC0"].Value;
                                         m.mesaFF0 = mesaAtributes["FF0"].Value;
@@ -659,25 +643,21 @@ namespace GestaoMesas
                                         {
                                             if (node4.Name == "ELEITORES")
                                             {
-                                                XmlNode eleitoresNode = node4;
                                                 eleitor eleitoreS = new eleitor();
-                                                XmlAttributeCollection eleitoreAtributes = eleitoresNode.Attributes;
+                                                XmlAttributeCollection eleitoreAtributes = node4.Attributes;
 
                                                 eleitoreS.id = eleitoreAtributes["ID"].Value;
                                                 eleitoreS.inicio = eleitoreAtributes["INICIO"].Value;
                                                 eleitoreS.fim = eleitoreAtributes["FIM"].Value;
 
-                                                changed = Boolean.Parse(eleitoreAtributes["ALTERADO"].Value);
-
-                                                eleitoreS.alterado = changed;
+                                                eleitoreS.alterado = Boolean.Parse(eleitoreAtributes["ALTERADO"].Value);
 
                                                 eleitoresList.Add(eleitoreS);
                                             }
                                             else if (node4.Name == "MEMBROS")
                                             {
-                                                XmlNode membrosNode = node4;
                                                 membro membroOfMesa = new membro();
-                                                XmlAttributeCollection membroAtributes = membrosNode.Attributes;
+                                                XmlAttributeCollection membroAtributes = node4.Attributes;
 
                                                 membroOfMesa.id = membroAtributes["ID"].Value;
                                                 membroOfMesa.cargo = membroAtributes["CARGO"].Value;
@@ -691,13 +671,10 @@ namespace GestaoMesas
                                                 membroOfMesa.contribuinteN = membroAtributes["NC"].Value;
                                                 membroOfMesa.nib = membroAtributes["NIB"].Value;
 
-                                                changed = Boolean.Parse(membroAtributes["ALTERADO"].Value);
+                                                membroOfMesa.alterado = Boolean.Parse(membroAtributes["ALTERADO"].Value);
                                                 // Members are never loaded as deleted, because
                                                 // deleted members are left out on save.
-                                                deleted = false;
-
-                                                membroOfMesa.alterado = changed;
-                                                membroOfMesa.apagado = deleted;
+                                                membroOfMesa.apagado = false;
 
                                                 // Same lowest-ID tracking as for tables, here
                                                 // feeding newMembroID.
@@ -739,7 +716,6 @@ namespace GestaoMesas
                 pb_xml_dados.BackColor = Color.LimeGreen;
 
                 // save to public value
-                distritoXml = new distrito();
                 distritoXml = dist;
 
                 // build dropdowns
@@ -786,15 +762,13 @@ namespace GestaoMesas
 
             lv_mesas.Items.Clear();
 
-            concelhos conc;
-            conc = distritoXml.concelhos;
+            concelhos conc = distritoXml.concelhos;
 
             for (int i = 0; i < conc.Count; i++)
             {
                 if (conc[i].concelhoNome == concelho)
                 {
-                    List<freguesia> freg = new freguesias();
-                    freg = conc[i].freguesias;
+                    List<freguesia> freg = conc[i].freguesias;
 
                     // OrderBy returns a new list, so the municipality's own parish order and the
                     // saved file are unchanged.
@@ -822,9 +796,7 @@ namespace GestaoMesas
             concelho conc = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == concelho.ToUpper());
             freguesia freg = conc.freguesias.Find(o => o.freguesiaNome.ToUpper() == freguesia.ToUpper());
 
-            List<mesa> mList = new List<mesa>();
-
-            mList = freg.mesas;
+            List<mesa> mList = freg.mesas;
 
             // The designer sets Sorting to Ascending, which would sort the text alphabetically
             // again and undo the ordering below.
@@ -885,9 +857,7 @@ namespace GestaoMesas
             freguesia freg = conc.freguesias.Find(o => o.freguesiaNome.ToUpper() == freguesia.ToUpper());
             mesa mes = freg.mesas.Find(o => o.mesaId.ToUpper() == mesa.ToUpper());
 
-            membros mbList = new membros();
-
-            mbList = mes.mesaMembros;
+            membros mbList = mes.mesaMembros;
 
             // This sorts the table's own list, so the saved file also keeps this order. int.Parse
             // throws when a member's cargo is empty or not a number.
@@ -1100,12 +1070,6 @@ namespace GestaoMesas
                 cb_freg_antiga.ValueMember = "DDCCFF0";
             }
 
-            Control tb_eleitoresIn = tb_eleitores_inicio;
-            Control tb_eleitoresFin = tb_eleitores_fim;
-
-            Control bt_menos1 = bt_menos;
-            Control bt_mais1 = bt_mais;
-
             // The list is emptied but the earlier clones stay on the tab. Leaving the editor
             // through its buttons disposes them first.
             this.addControls.Clear();
@@ -1113,13 +1077,13 @@ namespace GestaoMesas
             // A table with no ranges still gets one empty row, so the user has a box to type into.
             if (mesas.mesaEleitores.Count == 0)
             {
-                CloneControl(tb_eleitoresIn, "tb_eleitores_inicio_0", "", tb_eleitoresIn.Location.Y , true);
-                CloneControl(tb_eleitoresFin, "tb_eleitores_fim_0", "", tb_eleitoresFin.Location.Y , true);
+                CloneControl(tb_eleitores_inicio, "tb_eleitores_inicio_0", "", tb_eleitores_inicio.Location.Y , true);
+                CloneControl(tb_eleitores_fim, "tb_eleitores_fim_0", "", tb_eleitores_fim.Location.Y , true);
 
-                Control bt_menos_0 = CloneControl(bt_menos1, "bt_menos_0", "", bt_menos1.Location.Y, true);
+                Control bt_menos_0 = CloneControl(bt_menos, "bt_menos_0", "", bt_menos.Location.Y, true);
                 bt_menos_0.Click += new EventHandler(bt_menos_Click);
 
-                Control bt_mais_0 = CloneControl(bt_mais1, "bt_mais_0", "", bt_mais1.Location.Y, true);
+                Control bt_mais_0 = CloneControl(bt_mais, "bt_mais_0", "", bt_mais.Location.Y, true);
                 bt_mais_0.Click += new EventHandler(bt_mais_Click);
             }
             else
@@ -1127,15 +1091,15 @@ namespace GestaoMesas
                 for(int j2 = 0; j2 < mesas.mesaEleitores.Count; j2++)
                 {
                     // Row j2 sits 25 px below the template. Example: row 2 is at template Y + 50.
-                    CloneControl(tb_eleitoresIn, "tb_eleitores_inicio_" + j2, mesas.mesaEleitores[j2].inicio, tb_eleitoresIn.Location.Y + j2 * 25, true);
-                    CloneControl(tb_eleitoresFin, "tb_eleitores_fim_" + j2, mesas.mesaEleitores[j2].fim, tb_eleitoresFin.Location.Y + j2 * 25, true);
+                    CloneControl(tb_eleitores_inicio, "tb_eleitores_inicio_" + j2, mesas.mesaEleitores[j2].inicio, tb_eleitores_inicio.Location.Y + j2 * 25, true);
+                    CloneControl(tb_eleitores_fim, "tb_eleitores_fim_" + j2, mesas.mesaEleitores[j2].fim, tb_eleitores_fim.Location.Y + j2 * 25, true);
 
-                    Control bt_menos_0 = CloneControl(bt_menos1, "bt_menos_" + j2, "", bt_menos1.Location.Y + j2 * 25, true);
+                    Control bt_menos_0 = CloneControl(bt_menos, "bt_menos_" + j2, "", bt_menos.Location.Y + j2 * 25, true);
                     bt_menos_0.Click += new EventHandler(bt_menos_Click);
 
                     // Only the last row shows its "+" button, so new rows are always added after the
                     // last one. The hidden ones are shown again by "-" on the row below.
-                    Control bt_mais_0 = CloneControl(bt_mais1, "bt_mais_" + j2, "", bt_mais1.Location.Y + j2 * 25, j2 == mesas.mesaEleitores.Count-1);
+                    Control bt_mais_0 = CloneControl(bt_mais, "bt_mais_" + j2, "", bt_mais.Location.Y + j2 * 25, j2 == mesas.mesaEleitores.Count-1);
                     bt_mais_0.Click += new EventHandler(bt_mais_Click);
                 }
             }
@@ -1356,19 +1320,13 @@ namespace GestaoMesas
             // caso contrário, cria novo item
             else
             {
-                Control tb_eleitoresIn = tb_eleitores_inicio;
-                Control tb_eleitoresFin = tb_eleitores_fim;
-
-                Control bt_menos1 = bt_menos;
-                Control bt_mais1 = bt_mais;
-
-                CloneControl(tb_eleitoresIn, "tb_eleitores_inicio_" + InstId, "", tb_eleitoresIn.Location.Y + InstId * 25, true);
-                CloneControl(tb_eleitoresFin, "tb_eleitores_fim_" + InstId, "", tb_eleitoresFin.Location.Y + InstId * 25, true);
+                CloneControl(tb_eleitores_inicio, "tb_eleitores_inicio_" + InstId, "", tb_eleitores_inicio.Location.Y + InstId * 25, true);
+                CloneControl(tb_eleitores_fim, "tb_eleitores_fim_" + InstId, "", tb_eleitores_fim.Location.Y + InstId * 25, true);
                 
-                Control bt_menos_0 = CloneControl(bt_menos1, "bt_menos_" + InstId, "", bt_menos1.Location.Y + InstId * 25, true);
+                Control bt_menos_0 = CloneControl(bt_menos, "bt_menos_" + InstId, "", bt_menos.Location.Y + InstId * 25, true);
                 bt_menos_0.Click += new EventHandler(bt_menos_Click);
 
-                Control bt_mais_0 = CloneControl(bt_mais1, "bt_mais_" + InstId, "", bt_mais1.Location.Y + InstId * 25, true);
+                Control bt_mais_0 = CloneControl(bt_mais, "bt_mais_" + InstId, "", bt_mais.Location.Y + InstId * 25, true);
                 bt_mais_0.Click += new EventHandler(bt_mais_Click);
             }
 
@@ -1530,8 +1488,7 @@ namespace GestaoMesas
         private void btnSaveXml_Click(object sender, EventArgs e)
         {
             XmlDocument xmlDoc = new XmlDocument();
-            XmlDeclaration xmldecl;
-            xmldecl = xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
+            XmlDeclaration xmldecl = xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
             xmlDoc.InsertBefore(xmldecl, xmlDoc.DocumentElement);
 
             XmlElement rootNode = xmlDoc.CreateElement("DADOS");
@@ -1555,8 +1512,7 @@ namespace GestaoMesas
         private void saveXmlOnExit()
         {
             XmlDocument xmlDoc = new XmlDocument();
-            XmlDeclaration xmldecl;
-            xmldecl = xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
+            XmlDeclaration xmldecl = xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
             xmlDoc.InsertBefore(xmldecl, xmlDoc.DocumentElement);
 
             XmlElement rootNode = xmlDoc.CreateElement("DADOS");
@@ -1835,9 +1791,7 @@ namespace GestaoMesas
                 {
                     if(mesas.mesaMembros == null)
                     {
-                        membros membrosLista = new membros();
-
-                        mesas.mesaMembros = membrosLista;
+                        mesas.mesaMembros = new membros();
                     }
 
                     membro m = new membro();
