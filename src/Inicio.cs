@@ -411,11 +411,11 @@ namespace GestaoMesas
                 reader.Close();
             }
 
-            XmlNodeList yourDistritos = xmldoc.SelectNodes("/DADOS/DD");
+            XmlNodeList distritoNodes = xmldoc.SelectNodes("/DADOS/DD");
 
             distList.Clear();
             
-            foreach (XmlNode node in yourDistritos)
+            foreach (XmlNode node in distritoNodes)
             {
                 distrito_cb dd = new distrito_cb();
                 dd.distritoId = node.Attributes["ID"].Value;
@@ -460,14 +460,14 @@ namespace GestaoMesas
                 reader.Close();
             }
 
-            XmlNodeList yourCargos = xmldoc.SelectNodes("/DADOS/CARGOS/CARGODESC");
+            XmlNodeList cargoNodes = xmldoc.SelectNodes("/DADOS/CARGOS/CARGODESC");
 
             cargos cargosOld = cargosList;
             cargosList = new cargos();
 
             
 
-            foreach (XmlNode node in yourCargos)
+            foreach (XmlNode node in cargoNodes)
             {
                 XmlAttributeCollection nodeAtributes = node.Attributes;
                 
@@ -483,7 +483,7 @@ namespace GestaoMesas
                 cmbCarregaCargos();
             }
 
-            XmlNodeList yourFreg09 = xmldoc.SelectNodes("/DADOS/FREGUESIAS/FREG9");
+            XmlNodeList freg9Nodes = xmldoc.SelectNodes("/DADOS/FREGUESIAS/FREG9");
 
             fregs_novas fregsNovasOld = fregsNovasList;
             fregsNovasList = new fregs_novas();
@@ -491,18 +491,18 @@ namespace GestaoMesas
             // FREG9 nodes with the same CC9 and FF9 are merged into one entry, and their old
             // parishes are appended to it. A new parish may therefore be split across several
             // nodes.
-            foreach (XmlNode node in yourFreg09)
+            foreach (XmlNode node in freg9Nodes)
             {
                 XmlAttributeCollection fregNovaAtribute = node.Attributes;
 
                 freg_nova fregNova = new freg_nova();
-                fregs_antigas fregNovaList = new fregs_antigas();
+                fregs_antigas fregsAntigasList = new fregs_antigas();
 
                 freg_nova fregNova_Find = fregsNovasList.Find(o => o.CC9 == fregNovaAtribute["CC9"].Value && o.FF9 == fregNovaAtribute["FF9"].Value);
                 if(fregNova_Find != null)
                 {
                     fregNova = fregNova_Find;
-                    fregNovaList = fregNova.fregs_antigas;
+                    fregsAntigasList = fregNova.fregs_antigas;
                 }
                 else
                 {
@@ -531,12 +531,12 @@ namespace GestaoMesas
                         // Key used by cb_freg_antiga and split again in savemesa. Example: DD
                         // "01", CC0 "02" and FF0 "05" give "01_02_05".
                         fregAntiga.DDCCFF0 = fregAntiga.DD0 + "_" + fregAntiga.CC0 + "_" + fregAntiga.FF0;
-                        fregNovaList.Add(fregAntiga);
+                        fregsAntigasList.Add(fregAntiga);
 
                         
                     }
 
-                fregNova.fregs_antigas = fregNovaList;
+                fregNova.fregs_antigas = fregsAntigasList;
 
                 if (fregNova_Find == null)
                 {
@@ -544,8 +544,8 @@ namespace GestaoMesas
                 }
             }
 
-            XmlNodeList yourEleicao = xmldoc.SelectNodes("/DADOS/ELEICAO");
-            foreach (XmlNode node in yourEleicao)
+            XmlNodeList eleicaoNodes = xmldoc.SelectNodes("/DADOS/ELEICAO");
+            foreach (XmlNode node in eleicaoNodes)
             {
                 XmlAttributeCollection nodeAtributes = node.Attributes;
 
@@ -558,18 +558,18 @@ namespace GestaoMesas
                 lb_esconde_tabs.Text = eleicao_.nome;
             }
 
-            XmlNodeList yourCC = xmldoc.SelectNodes("/DADOS/DD");
+            XmlNodeList ddNodes = xmldoc.SelectNodes("/DADOS/DD");
 
             // One distrito object is reused for every DD node. With several DD nodes, the id and
             // name of the last one win, and only its municipalities are kept.
             distrito dist = new distrito();
-            foreach (XmlNode node in yourCC)
+            foreach (XmlNode node in ddNodes)
             {
                 concelhos ccList = new concelhos();
-                XmlAttributeCollection ccAtributes = node.Attributes;
+                XmlAttributeCollection ddAtributes = node.Attributes;
 
-                dist.distritoId = ccAtributes["ID"].Value;
-                dist.distritoNome = ccAtributes["NOME"].Value;
+                dist.distritoId = ddAtributes["ID"].Value;
+                dist.distritoNome = ddAtributes["NOME"].Value;
 
                 foreach (XmlNode concelhoNode in node.ChildNodes)
                 {
@@ -643,16 +643,16 @@ namespace GestaoMesas
                                         {
                                             if (node4.Name == "ELEITORES")
                                             {
-                                                eleitor eleitoreS = new eleitor();
-                                                XmlAttributeCollection eleitoreAtributes = node4.Attributes;
+                                                eleitor eleitorOfMesa = new eleitor();
+                                                XmlAttributeCollection eleitorAtributes = node4.Attributes;
 
-                                                eleitoreS.id = eleitoreAtributes["ID"].Value;
-                                                eleitoreS.inicio = eleitoreAtributes["INICIO"].Value;
-                                                eleitoreS.fim = eleitoreAtributes["FIM"].Value;
+                                                eleitorOfMesa.id = eleitorAtributes["ID"].Value;
+                                                eleitorOfMesa.inicio = eleitorAtributes["INICIO"].Value;
+                                                eleitorOfMesa.fim = eleitorAtributes["FIM"].Value;
 
-                                                eleitoreS.alterado = Boolean.Parse(eleitoreAtributes["ALTERADO"].Value);
+                                                eleitorOfMesa.alterado = Boolean.Parse(eleitorAtributes["ALTERADO"].Value);
 
-                                                eleitoresList.Add(eleitoreS);
+                                                eleitoresList.Add(eleitorOfMesa);
                                             }
                                             else if (node4.Name == "MEMBROS")
                                             {
@@ -1009,19 +1009,19 @@ namespace GestaoMesas
         {
             concelho concelho_ = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == concelho.ToUpper());
             freguesia freguesia_ = concelho_.freguesias.Find(o => o.freguesiaNome.ToUpper() == freguesia.ToUpper());
-            mesa mesas = freguesia_.mesas.Find(o => o.mesaId.ToUpper() == mesa.ToUpper());
+            mesa mesa_ = freguesia_.mesas.Find(o => o.mesaId.ToUpper() == mesa.ToUpper());
 
             tabControl1.SelectedTab = tab_edit_mesa;
 
             lb_conc_txt.Text = concelho;
             lb_freg_txt.Text = freguesia;
-            lb_mesa_txt.Text = mesas.mesaNome;
+            lb_mesa_txt.Text = mesa_.mesaNome;
 
             tb_mesa_id.Text = mesa;
-            tb_mesa_n.Text = mesas.mesaNome;
-            tb_localizacao.Text = mesas.mesaLocalizacao;
-            tb_inscritos.Text = mesas.mesaInscritos;
-            tb_notas.Text = mesas.mesaNotas;
+            tb_mesa_n.Text = mesa_.mesaNome;
+            tb_localizacao.Text = mesa_.mesaLocalizacao;
+            tb_inscritos.Text = mesa_.mesaInscritos;
+            tb_notas.Text = mesa_.mesaNotas;
 
             freg_nova fregNova = fregsNovasList.Find(o => o.FF9 == freguesia_.freguesiaId && o.CC9 == concelho_.concelhoId);
 
@@ -1033,12 +1033,12 @@ namespace GestaoMesas
                     cb_freg_antiga.DataSource = freg0;
                     cb_freg_antiga.DisplayMember = "Nome0";
                     cb_freg_antiga.ValueMember = "DDCCFF0";
-                    if (mesas.mesaCC0 != null && mesas.mesaFF0 != null)
+                    if (mesa_.mesaCC0 != null && mesa_.mesaFF0 != null)
                     {
                         // Built from the district's ID, so it finds the item only when the old
                         // parish's DD matches the district ID. Otherwise the first choice is used.
-                        string select_meAntiga = distritoXml.distritoId + "_" + mesas.mesaCC0 + "_" + mesas.mesaFF0;
-                        cb_freg_antiga.SelectedValue = select_meAntiga;
+                        string select_fregAntiga = distritoXml.distritoId + "_" + mesa_.mesaCC0 + "_" + mesa_.mesaFF0;
+                        cb_freg_antiga.SelectedValue = select_fregAntiga;
                         if (cb_freg_antiga.SelectedIndex < 0)
                         {
                             cb_freg_antiga.SelectedIndex = 0;
@@ -1075,7 +1075,7 @@ namespace GestaoMesas
             this.addControls.Clear();
 
             // A table with no ranges still gets one empty row, so the user has a box to type into.
-            if (mesas.mesaEleitores.Count == 0)
+            if (mesa_.mesaEleitores.Count == 0)
             {
                 CloneControl(tb_eleitores_inicio, "tb_eleitores_inicio_0", "", tb_eleitores_inicio.Location.Y , true);
                 CloneControl(tb_eleitores_fim, "tb_eleitores_fim_0", "", tb_eleitores_fim.Location.Y , true);
@@ -1088,18 +1088,18 @@ namespace GestaoMesas
             }
             else
             {
-                for(int j2 = 0; j2 < mesas.mesaEleitores.Count; j2++)
+                for(int j2 = 0; j2 < mesa_.mesaEleitores.Count; j2++)
                 {
                     // Row j2 sits 25 px below the template. Example: row 2 is at template Y + 50.
-                    CloneControl(tb_eleitores_inicio, "tb_eleitores_inicio_" + j2, mesas.mesaEleitores[j2].inicio, tb_eleitores_inicio.Location.Y + j2 * 25, true);
-                    CloneControl(tb_eleitores_fim, "tb_eleitores_fim_" + j2, mesas.mesaEleitores[j2].fim, tb_eleitores_fim.Location.Y + j2 * 25, true);
+                    CloneControl(tb_eleitores_inicio, "tb_eleitores_inicio_" + j2, mesa_.mesaEleitores[j2].inicio, tb_eleitores_inicio.Location.Y + j2 * 25, true);
+                    CloneControl(tb_eleitores_fim, "tb_eleitores_fim_" + j2, mesa_.mesaEleitores[j2].fim, tb_eleitores_fim.Location.Y + j2 * 25, true);
 
                     Control bt_menos_0 = CloneControl(bt_menos, "bt_menos_" + j2, "", bt_menos.Location.Y + j2 * 25, true);
                     bt_menos_0.Click += new EventHandler(bt_menos_Click);
 
                     // Only the last row shows its "+" button, so new rows are always added after the
                     // last one. The hidden ones are shown again by "-" on the row below.
-                    Control bt_mais_0 = CloneControl(bt_mais, "bt_mais_" + j2, "", bt_mais.Location.Y + j2 * 25, j2 == mesas.mesaEleitores.Count-1);
+                    Control bt_mais_0 = CloneControl(bt_mais, "bt_mais_" + j2, "", bt_mais.Location.Y + j2 * 25, j2 == mesa_.mesaEleitores.Count-1);
                     bt_mais_0.Click += new EventHandler(bt_mais_Click);
                 }
             }
@@ -1116,25 +1116,25 @@ namespace GestaoMesas
 
             freguesia freguesia_ = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == concelho.ToUpper())
                                     .freguesias.Find(o => o.freguesiaNome.ToUpper() == freguesia.ToUpper());
-            mesa mesas = freguesia_.mesas.Find(o => o.mesaId.ToUpper() == mesa.ToUpper());
+            mesa mesa_ = freguesia_.mesas.Find(o => o.mesaId.ToUpper() == mesa.ToUpper());
 
-            if (mesas != null)
+            if (mesa_ != null)
             {
-                mesas.mesaNome = tb_mesa_n.Text;
-                mesas.mesaLocalizacao = tb_localizacao.Text;
-                mesas.mesaInscritos = tb_inscritos.Text;
-                mesas.mesaNotas = tb_notas.Text;
-                mesas.alterado = true;
+                mesa_.mesaNome = tb_mesa_n.Text;
+                mesa_.mesaLocalizacao = tb_localizacao.Text;
+                mesa_.mesaInscritos = tb_inscritos.Text;
+                mesa_.mesaNotas = tb_notas.Text;
+                mesa_.alterado = true;
 
                 // Index 0 (DD) is dropped; only the municipality and parish parts are stored in
                 // the table.
                 String[] novaFreguesia = cb_freg_antiga.SelectedValue.ToString().Split('_');
-                mesas.mesaCC0 = novaFreguesia[1];
-                mesas.mesaFF0 = novaFreguesia[2];
+                mesa_.mesaCC0 = novaFreguesia[1];
+                mesa_.mesaFF0 = novaFreguesia[2];
 
                 // Range IDs are not kept, so every range is saved again with no ID attribute
                 // value.
-                mesas.mesaEleitores.Clear();
+                mesa_.mesaEleitores.Clear();
 
                 foreach (String addedControl in addControls)
                 {
@@ -1156,7 +1156,7 @@ namespace GestaoMesas
                                     eleitorI.fim = instancesFim.Text;
                                     eleitorI.alterado = true;
 
-                                    mesas.mesaEleitores.Add(eleitorI);
+                                    mesa_.mesaEleitores.Add(eleitorI);
                                 }
                             }
                         }
@@ -1302,17 +1302,17 @@ namespace GestaoMesas
             int InstId = int.Parse(obj.Name.Substring(8)) + 1; //"bt_mais_X"
 
             // se existir algum item já criado, mostra esse
-            Control[] InsticeIn = tab_edit_mesa.Controls.Find("tb_eleitores_inicio_" + InstId, true);
-            Control[] InsticeFim = tab_edit_mesa.Controls.Find("tb_eleitores_fim_" + InstId, true);
+            Control[] instancesIn = tab_edit_mesa.Controls.Find("tb_eleitores_inicio_" + InstId, true);
+            Control[] instancesFim = tab_edit_mesa.Controls.Find("tb_eleitores_fim_" + InstId, true);
             // A row hidden earlier by "-" is shown again with its buttons instead of cloned a
             // second time, which would clash on names. Its boxes were emptied when it was hidden.
-            if (InsticeIn.Length != 0)
+            if (instancesIn.Length != 0)
             {
-                InsticeIn[0].Visible = true;
-                InsticeFim[0].Visible = true;
+                instancesIn[0].Visible = true;
+                instancesFim[0].Visible = true;
 
-                Control[] tb_Menos = tab_edit_mesa.Controls.Find("bt_menos_" + InstId, true);
-                tb_Menos[0].Visible = true;
+                Control[] bt_Menos = tab_edit_mesa.Controls.Find("bt_menos_" + InstId, true);
+                bt_Menos[0].Visible = true;
 
                 Control[] bt_Mais = tab_edit_mesa.Controls.Find("bt_mais_" + InstId, true);
                 bt_Mais[0].Visible = true;
@@ -1716,40 +1716,40 @@ namespace GestaoMesas
         /// </summary>
         private void editmembro(String concelho, String freguesia, String mesa, String membro)
         {
-            mesa mesas = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == concelho.ToUpper())
+            mesa mesa_ = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == concelho.ToUpper())
                                     .freguesias.Find(o => o.freguesiaNome.ToUpper() == freguesia.ToUpper())
                                     .mesas.Find(o => o.mesaId.ToUpper() == mesa.ToUpper());
 
-            membro membros = mesas.mesaMembros.Find(o => o.id.ToUpper() == membro.ToUpper());
+            membro membro_ = mesa_.mesaMembros.Find(o => o.id.ToUpper() == membro.ToUpper());
 
             tabControl1.SelectedTab = tab_edit_membros;
 
             lb_concM_txt.Text = concelho;
             lb_fregM_txt.Text = freguesia;
-            lb_mesaM_txt.Text = mesas.mesaNome;
+            lb_mesaM_txt.Text = mesa_.mesaNome;
 
-            if (membros != null)
+            if (membro_ != null)
             {
-                cargo cTemp = cargosList.Find(o => o.id == membros.cargo);
+                cargo cTemp = cargosList.Find(o => o.id == membro_.cargo);
                 if(cTemp != null)
                 {
                     int index = cb_cargos.FindStringExact(cTemp.nome);
                     // The position is selected only when the member has one; otherwise the combo
                     // keeps its current choice.
-                    if (membros.cargo != null && membros.cargo.Length > 0)
+                    if (membro_.cargo != null && membro_.cargo.Length > 0)
                     {
                         cb_cargos.SelectedIndex = index;
                     }
                 }
-                tb_nome_membro.Text = membros.nome;
-                tb_eleitorN.Text = membros.eleitorN;
-                tb_morada.Text = membros.morada;
-                tb_cpostal.Text = membros.cpostal;
-                tb_localidade_membro.Text = membros.localidade;
-                tb_telefone.Text = membros.telefone;
-                tb_contribN.Text = membros.contribuinteN;
-                tb_nib.Text = membros.nib;
-                tb_membro_id.Text = membros.id;
+                tb_nome_membro.Text = membro_.nome;
+                tb_eleitorN.Text = membro_.eleitorN;
+                tb_morada.Text = membro_.morada;
+                tb_cpostal.Text = membro_.cpostal;
+                tb_localidade_membro.Text = membro_.localidade;
+                tb_telefone.Text = membro_.telefone;
+                tb_contribN.Text = membro_.contribuinteN;
+                tb_nib.Text = membro_.nib;
+                tb_membro_id.Text = membro_.id;
             }
         }
 
@@ -1761,37 +1761,37 @@ namespace GestaoMesas
         private bool savemembro(String concelho, String freguesia, String mesa, String membro)
         {
             bool saved = false;
-            mesa mesas = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == concelho.ToUpper())
+            mesa mesa_ = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == concelho.ToUpper())
                                     .freguesias.Find(o => o.freguesiaNome.ToUpper() == freguesia.ToUpper())
                                     .mesas.Find(o => o.mesaId.ToUpper() == mesa.ToUpper());
-            membro membros = mesas.mesaMembros.Find(o => o.id.ToUpper() == membro.ToUpper());
+            membro membro_ = mesa_.mesaMembros.Find(o => o.id.ToUpper() == membro.ToUpper());
 
             if (tb_nome_membro.Text.Length > 0)
             {
-                if (membros != null)
+                if (membro_ != null)
                 {
-                    membros.nome = tb_nome_membro.Text;
-                    membros.eleitorN = tb_eleitorN.Text;
-                    membros.morada = tb_morada.Text;
-                    membros.cpostal = tb_cpostal.Text;
-                    membros.localidade = tb_localidade_membro.Text;
-                    membros.telefone = tb_telefone.Text;
-                    membros.contribuinteN = tb_contribN.Text;
-                    membros.nib = tb_nib.Text;
+                    membro_.nome = tb_nome_membro.Text;
+                    membro_.eleitorN = tb_eleitorN.Text;
+                    membro_.morada = tb_morada.Text;
+                    membro_.cpostal = tb_cpostal.Text;
+                    membro_.localidade = tb_localidade_membro.Text;
+                    membro_.telefone = tb_telefone.Text;
+                    membro_.contribuinteN = tb_contribN.Text;
+                    membro_.nib = tb_nib.Text;
 
                     // Stores the position ID (ValueMember "id"). The name is looked up again when
                     // shown.
-                    membros.cargo = cb_cargos.SelectedValue.ToString();
+                    membro_.cargo = cb_cargos.SelectedValue.ToString();
 
-                    membros.alterado = true;
+                    membro_.alterado = true;
 
                     saved = true;
                 }
                 else
                 {
-                    if(mesas.mesaMembros == null)
+                    if(mesa_.mesaMembros == null)
                     {
-                        mesas.mesaMembros = new membros();
+                        mesa_.mesaMembros = new membros();
                     }
 
                     membro m = new membro();
@@ -1812,7 +1812,7 @@ namespace GestaoMesas
 
                     tb_membro_id.Text = newMembroID.ToString();
 
-                    mesas.mesaMembros.Add(m);
+                    mesa_.mesaMembros.Add(m);
 
                     saved = true;
                 }
@@ -1841,13 +1841,13 @@ namespace GestaoMesas
                     newMembroID--;
                     String newMembroID2 = newMembroID.ToString();
 
-                    mesa mesas = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == selectConc.ToUpper())
+                    mesa mesa_ = distritoXml.concelhos.Find(o => o.concelhoNome.ToUpper() == selectConc.ToUpper())
                                     .freguesias.Find(o => o.freguesiaNome.ToUpper() == selectFreg.ToUpper())
                                     .mesas.Find(o => o.mesaId.ToUpper() == selectMesa.ToUpper());
 
-                    membros mesaMembros = mesas.mesaMembros;
+                    membros mesaMembros = mesa_.mesaMembros;
 
-                    if(mesas.mesaMembros == null)
+                    if(mesa_.mesaMembros == null)
                     {
                         mesaMembros = new membros();
                     }
@@ -1857,7 +1857,7 @@ namespace GestaoMesas
                     newMembro.cargo = cb_cargos.SelectedValue.ToString();
 
                     mesaMembros.Add(newMembro);
-                    mesas.mesaMembros = mesaMembros;
+                    mesa_.mesaMembros = mesaMembros;
 
                     editmembro(selectConc, selectFreg, selectMesa, newMembroID2);
                 }
@@ -2296,10 +2296,10 @@ namespace GestaoMesas
 
                                                                 // One member per position: each filled position is
                                                                 // removed once from the list of open positions.
-                                                                int getListaCrg = listaCrg.FindIndex(o => o.id == membroD.cargo);
-                                                                if(getListaCrg >= 0)
+                                                                int indexListaCrg = listaCrg.FindIndex(o => o.id == membroD.cargo);
+                                                                if(indexListaCrg >= 0)
                                                                 {
-                                                                    listaCrg.RemoveAt(getListaCrg);
+                                                                    listaCrg.RemoveAt(indexListaCrg);
                                                                 }
                                                             }
                                                         }
