@@ -324,20 +324,18 @@ namespace GestaoMesas
         }
 
         /// <summary>
-        /// Replaces the search list with every /NOMES/NOME node. All eight attributes must be
-        /// present, or the load stops with an exception and the search list stays only partly
-        /// filled.
+        /// Loads the file at path into doc, skipping whitespace. The file is closed also when it
+        /// is no valid XML.
         /// </summary>
-        private void loadXmlNomes(string path)
+        private void loadXmlFile(XmlDocument doc, string path)
         {
-            XmlDocument doc = new XmlDocument();
             XmlTextReader reader = new XmlTextReader(path);
             reader.WhitespaceHandling = WhitespaceHandling.None;
             // With no resolver, external DTDs and entities in the file are not fetched.
             reader.XmlResolver = null;
 
             // Moves past the first node before Load. The document is then built from the current
-            // position onward, and the file is closed once it is read.
+            // position onward.
             try
             {
                 reader.Read();
@@ -347,6 +345,17 @@ namespace GestaoMesas
             {
                 reader.Close();
             }
+        }
+
+        /// <summary>
+        /// Replaces the search list with every /NOMES/NOME node. All eight attributes must be
+        /// present, or the load stops with an exception and the search list stays only partly
+        /// filled.
+        /// </summary>
+        private void loadXmlNomes(string path)
+        {
+            XmlDocument doc = new XmlDocument();
+            loadXmlFile(doc, path);
 
             XmlNodeList nomes = doc.SelectNodes("/NOMES/NOME");
 
@@ -398,18 +407,7 @@ namespace GestaoMesas
             cmbFreguesia.Items.Clear();
             cmbFreguesia.Text = null;
 
-            XmlTextReader reader = new XmlTextReader(path);
-            reader.WhitespaceHandling = WhitespaceHandling.None;
-            reader.XmlResolver = null;
-            try
-            {
-                reader.Read();
-                xmldoc.Load(reader);
-            }
-            finally
-            {
-                reader.Close();
-            }
+            loadXmlFile(xmldoc, path);
 
             XmlNodeList distritoNodes = xmldoc.SelectNodes("/DADOS/DD");
 
@@ -447,18 +445,7 @@ namespace GestaoMesas
             cmbFreguesia.Items.Clear();
             cmbFreguesia.Text = null;
 
-            XmlTextReader reader = new XmlTextReader(path);
-            reader.WhitespaceHandling = WhitespaceHandling.None;
-            reader.XmlResolver = null;
-            try
-            {
-                reader.Read();
-                xmldoc.Load(reader);
-            }
-            finally
-            {
-                reader.Close();
-            }
+            loadXmlFile(xmldoc, path);
 
             XmlNodeList cargoNodes = xmldoc.SelectNodes("/DADOS/CARGOS/CARGODESC");
 
